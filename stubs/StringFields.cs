@@ -14,8 +14,18 @@ namespace Agilent.B1500.GuiModels
 
 		public event EventHandler ValueChanged;
 
+		/// <summary>
+		/// An edit ends when the field is left, or when Enter is pressed in a one-line field.
+		/// </summary>
 		internal FieldCoordinator(Control argField){
 			field = argField;
+			field.Leave += delegate{ Commit(field.Text); };
+			field.KeyDown += delegate(object sender, KeyEventArgs e){
+				TextBoxBase textBox = field as TextBoxBase;
+				if(e.KeyCode == Keys.Enter && (textBox == null || !textBox.Multiline)){
+					Commit(field.Text);
+				}
+			};
 		}
 
 		public StringProxy Proxy{
@@ -59,7 +69,7 @@ namespace Agilent.B1500.GuiModels
 	}
 
 	/// <summary>
-	/// A one-line text field; an edit ends when it is left or Enter is pressed.
+	/// A one-line text field.
 	/// </summary>
 	public class TextBoxStringField : TextBox, IEditMenu{
 		private FieldCoordinator coordinator;
@@ -72,18 +82,6 @@ namespace Agilent.B1500.GuiModels
 			get{
 				return coordinator;
 			}
-		}
-
-		protected override void OnLeave(EventArgs e){
-			coordinator.Commit(Text);
-			base.OnLeave(e);
-		}
-
-		protected override void OnKeyDown(KeyEventArgs e){
-			if(e.KeyCode == Keys.Enter && !Multiline){
-				coordinator.Commit(Text);
-			}
-			base.OnKeyDown(e);
 		}
 
 		// Cut, Copy, Paste and SelectAll are the text box's own; the other commands do nothing.
@@ -108,8 +106,8 @@ namespace Agilent.B1500.GuiModels
 	}
 
 	/// <summary>
-	/// A field whose list is the proxy's choices, asked anew each time it drops down; an edit ends
-	/// when a choice is picked, the field is left or Enter is pressed.
+	/// A field whose list is the proxy's choices, asked anew each time it drops down; picking a
+	/// choice ends an edit too.
 	/// </summary>
 	public class ComboBoxStringField : ComboBox, IEditMenu{
 		private FieldCoordinator coordinator;
@@ -161,18 +159,6 @@ namespace Agilent.B1500.GuiModels
 			if(SelectedItem != null){
 				coordinator.Commit(SelectedItem.ToString());
 			}
-		}
-
-		protected override void OnLeave(EventArgs e){
-			coordinator.Commit(Text);
-			base.OnLeave(e);
-		}
-
-		protected override void OnKeyDown(KeyEventArgs e){
-			if(e.KeyCode == Keys.Enter){
-				coordinator.Commit(Text);
-			}
-			base.OnKeyDown(e);
 		}
 
 		public void Cut(){
