@@ -46,10 +46,14 @@ namespace Agilent.B1500.DialogboxInterface.Operation
 		}
 
 		/// <summary>
-		/// Drops the parent reference so the dialog no longer holds the owning control.
+		/// Drops the parent reference so the dialog no longer holds the owning control, and frees
+		/// the dialog with its buttons, its icon and its font.
 		/// </summary>
 		public override void Release(){
 			parentControl = null;
+			dialogBox.Dispose();
+			dialogBox.Icon.Dispose();
+			font.Dispose();
 			base.Release();
 		}
 
