@@ -43,9 +43,9 @@ namespace Agilent.B1500.DialogboxInterface.Operation
 				// "OK". A non-empty label is kept.
 				info.Buttons[0].Label = "OK";
 			}
-			// The size of 4 and indices 0 to 3 are written out here, so changing MAX_RESPONSE
-			// alone does not change how many proxies exist.
-			this.responses = new UserResponseProxySet[4] {new UserResponseProxySet(info.Buttons[0], 0, argMessagebox),
+			// Indices 0 to 3 are written out here, so MAX_RESPONSE must stay 4 for this list to
+			// compile.
+			this.responses = new UserResponseProxySet[MAX_RESPONSE] {new UserResponseProxySet(info.Buttons[0], 0, argMessagebox),
 															 new UserResponseProxySet(info.Buttons[1], 1, argMessagebox),
 															 new UserResponseProxySet(info.Buttons[2], 2, argMessagebox),
 															 new UserResponseProxySet(info.Buttons[3], 3, argMessagebox)};
