@@ -8,8 +8,7 @@ namespace Agilent.B1500.DialogboxInterface.Operation
 	/// </summary>
 	public class MessageIOSetupEditorProvider : IObjectGuiMediatorProvider{
 		private MessageIOSetupEditor CreateEditor(IMessageboxInterface message){
-			MessageIOSetupEditor editor = new MessageIOSetupEditor(message);
-			return editor;
+			return new MessageIOSetupEditor(message);
 		}
 
 		public IObjectGuiMediator Create(object target){
