@@ -27,8 +27,8 @@ namespace Agilent.B1500.DialogboxInterface.Operation {
 		internal Agilent.B1500.GuiModels.StringProxy ButtonLabel {
 			get {
 				if (buttonLabel == null) {
-					// Only the proxy at index 0 gets a true flag, so the first button's caption is
-					// built differently from the rest.
+					// Only the first button's caption is required, so only it refuses an empty
+					// value.
 					this.buttonLabel = ButtonLabelProxy.Create(this.info, (this.index == 0));
 				}
 				return this.buttonLabel;
